@@ -215,7 +215,7 @@ public partial class RMScript : RandomMap
                 area.SetWarnFailure(false);
                 area.SetQuest(true);
                 area.Build();
-                SetQuestTargetPlaceAtCenter("Player" + i,
+                SetQuestTargetPlaceAtCenter("Player" + (index - 1),
                                             true);
              }
     }
