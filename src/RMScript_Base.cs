@@ -320,9 +320,9 @@ public partial class RMScript : RandomMap
 			float interval2 = RandFloat(240f, 420f);
 			
 			CreateTrigger("P3_Attack1_Trigger", true, true, false, 4);
-			TriggerCondition_TimerMs(interval1);
+			TriggerCondition_TimerMs(interval1 * 1000);
 			CreateTrigger("P3_Attack2_Trigger", true, true, false, 4);
-			TriggerCondition_TimerMs(interval2);
+			TriggerCondition_TimerMs(interval2 * 1000);
 			
 
 

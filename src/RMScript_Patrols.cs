@@ -12,7 +12,7 @@ public partial class RMScript : RandomMap
 	}
 
 	/// <summary>
-	/// A trigger timed by interval, as Main's attack triggers are, brings count of protoUnit for the player
+	/// A trigger timed by interval, in seconds as Main's attack triggers are, brings count of protoUnit for the player
 	/// at one of the spawn locations into an army of their own and sends it on patrol through
 	/// patrolLocations.
 	/// </summary>
@@ -22,7 +22,7 @@ public partial class RMScript : RandomMap
 		string name = "P" + player + "_Patrol_" + protoUnit;
 		int army = CreateArmy(player, name);
 		CreateTrigger(name, true, true, false, 4);
-		TriggerCondition_TimerMs(interval);
+		TriggerCondition_TimerMs(interval * 1000);
 		TriggerEffect_ArmyCreateUnits(player, army, protoUnit, count, spawnLocations[RandInt(0, spawnLocations.Count - 1)]);
 		TriggerEffect_ArmyPatrol(player, army, patrolLocations);
 	}

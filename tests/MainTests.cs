@@ -47,6 +47,8 @@ public class MainTests
 				patrol.mEffects);
 		}
 		Assert.NotEqual(map.Trigger("P3_Attack1_Trigger").mConditions, map.Trigger("P3_Attack2_Trigger").mConditions);
+		// The intervals are drawn in seconds; the timers count milliseconds.
+		Assert.InRange(float.Parse(map.Trigger("P3_Attack1_Trigger").mConditions.Single()[8..^1], System.Globalization.CultureInfo.InvariantCulture), 150000f, 300000f);
 	}
 
 	[Fact]
