@@ -85,11 +85,8 @@ public partial class RMScript : RandomMap
           if (ReferenceEquals(area, null))
              continue;
 
-          int team = ExternObjGetTeam(i);
-          if (team < 0)
-             continue;
           // The team number is used directly as the player number.
-          int player = team;
+          int player = ExternObjGetTeam(i);
           if (player < 0)
              continue;
 
@@ -154,30 +151,28 @@ public partial class RMScript : RandomMap
                 grouping.SetGroupingPlaceOffMapOK(true);
                 result.GroupingList.Add(objectName,
                                         grouping);
-                int count2 = ExternObjGetCount(i);
-                if (count2 > 0)
+                int count = ExternObjGetCount(i);
+                if (count > 0)
                 {
                    if (!ReferenceEquals(questTargetClass, null))
                       grouping.AddToClass(questTargetClass);
-                   GroupingRotationType pythonGroupingRotation = ExternObjGetGroupingRotationType(i);
-                   grouping.SetRotationType(pythonGroupingRotation);
-                   bool flag = ExternObjGetGroupingRotateUnitOrientations(i);
-                   grouping.SetRotateUnitOrientations(flag);
+                   grouping.SetRotationType(ExternObjGetGroupingRotationType(i));
+                   grouping.SetRotateUnitOrientations(ExternObjGetGroupingRotateUnitOrientations(i));
                    if (constraints != null)
                       foreach (Constraint constraint in constraints)
                          grouping.AddConstraint(constraint);
                    if (placeAtCenter)
                       grouping.PlaceAtAreaLoc(player,
                                               area,
-                                              count2);
+                                              count);
                    else
                       grouping.PlaceInArea(player,
                                            area,
-                                           count2);
+                                           count);
                 }
              }
        }
-       return (result);
+       return result;
     }
 
     /// <summary>
