@@ -101,7 +101,7 @@ public partial class RMScript : RandomMap
 
 	public void UtilsNC_GlobalObjectives(bool isFlipMode, bool isMapCoop, string cityName)
 	{
-		if (isFlipMode == true)	
+		if (isFlipMode)
 		{
 			{
 
@@ -259,7 +259,7 @@ public partial class RMScript : RandomMap
 			AddUnitsToArmy(2, startingArmy, startingDef.mID);
 
 			// New plan, so need to switch to a parent trigger first
-			int tempTrigger = CreateTrigger("StartingArmyPlan" + i, true, true);
+			CreateTrigger("StartingArmyPlan" + i, true, true);
 			// The defend plan is added to the trigger created just above. The order of the two
 			// calls matters.
 			TriggerEffect_AICreateDefendPlan(2, startingArmy, "StartingDefend" + i, GetTriggerLocationString(startingLocs[i].X, startingLocs[i].Z), 20, 5, 20);
