@@ -128,12 +128,12 @@ public partial class RMScript : RandomMap
 				// Any Evil - No Upgrades To Win
 				CreateTrigger("Global_AnyEvil_NoUpgrades_Check", true, false, false, 2, false, true);
 				// Every evil tech except 2526 becomes a condition, so the fail flag is set only
-				// when all of them have status 2 for player 1. Adding or removing ids in
+				// when all of them are active for player 1. Adding or removing ids in
 				// nodeCaptureEvilTechs changes this check.
 				foreach (int tech in nodeCaptureEvilTechs)
 				{
 					if (tech != 2526)  // Tech 2526 is winning for Gods
-						TriggerCondition_TechStatusEquals(1, tech, 2); // Loop through each evil tech
+						TriggerCondition_TechStatusEquals(1, tech, m_TechStatusActive); // Loop through each evil tech
 				}
 				// The Complete trigger below only reads this flag. Once set to 1 it stays at 1,
 				// because no trigger shown here ever resets it.
@@ -227,7 +227,7 @@ public partial class RMScript : RandomMap
 			// Tech 1647 stays active only while player 2 holds exactly 1 stone. The Off trigger
 			// later takes that stone away, so the On condition turns false until 1 stone is
 			// granted again.
-			TriggerEffect_SetTechStatus(2, 1647, 2);
+			TriggerEffect_SetTechStatus(2, 1647, m_TechStatusActive);
 			TriggerEffect_FireEvent(heroAbilityOffTrigger);
 		}
 		
