@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// The tech tables of RMScript.cs are declared with these; nothing fills them yet.
+// The tech tables of RMScript.cs are declared with these; nothing fills them.
 public class FactoryTechInfo
 {
 }
